@@ -797,7 +797,7 @@ namespace Norrofen
             // the reader parses the start of each line in this fixed order, so the order of the
             // seven lines must stay the same.
             StreamWriter objWriter = new StreamWriter(@"GuiFan.txt",false,Encoding.GetEncoding("GB2312"));
-            objWriter.WriteLine("-30"+"\t\t\t"+"//视距（视线长度）的最大值"+"\t\t\t\t"+"单位是m");
+            objWriter.WriteLine("30"+"\t\t\t"+"//视距（视线长度）的最大值"+"\t\t\t\t"+"单位是m");
             objWriter.WriteLine("0.5"+"\t\t\t"+"//前后视距差的最大值"+"\t\t\t\t\t"+"单位是m");
             objWriter.WriteLine("1.5"+"\t\t\t"+"//前后视距累积差的最大值"+"\t\t\t\t"+"单位是m");
             objWriter.WriteLine("0.5"+"\t\t\t"+"//视线高度（下丝读数）的最小值"+"\t\t\t\t"+"单位是m");

@@ -753,7 +753,7 @@ namespace Norrofen
             double SigUp = 0.0, SigDown = 0.0, SigBlack = 0.0,
                     SigRed = 0.0, SigFUp = 0.0, SigFDown = 0.0,
                     SigFBlack = 0.0, SigFRed = 0.0;
-            double dDisAll = 0.0;
+            double dDisAll = 0.0, dSectDis = 0.0;
 
             dSpace = GetReadSpace();//测尺格数量的获得
 
@@ -783,14 +783,14 @@ namespace Norrofen
                         if (tmpRecord.ForeAttri == "1" && !bFirst)
                         {
                             // The record is overwritten with the section sums. CalAllDis is then
-                            // run on it, which also adds its distance difference to dDisAll.
+                            // run on it with a sum of its own, so the running ∑d is left alone.
                             tmpRecord.SetAllValue("测段计算", "", "", "0",
                                     Convert.ToString(SigDown), Convert.ToString(SigUp),
                                     Convert.ToString(SigBlack), Convert.ToString(SigRed), "0",
                                     Convert.ToString(SigFDown), Convert.ToString(SigFUp),
                                     Convert.ToString(SigFBlack), Convert.ToString(SigFRed),
                                     tmpRecord.ForeAttri);
-                            CalAllDis(ref dDisAll, ref tmpRecord);
+                            CalAllDis(ref dSectDis, ref tmpRecord);
                             AddSectToHtml(Txt, iGrade, tmpRecord);//添加测段计算
                             // Sums restart for the next section.
                             SigUp = SigDown = SigBlack = SigRed = SigFUp =
@@ -862,7 +862,7 @@ namespace Norrofen
                             Convert.ToString(SigFDown), Convert.ToString(SigFUp),
                             Convert.ToString(SigFBlack), Convert.ToString(SigFRed),
                             tmpRecord.ForeAttri);
-                    CalAllDis(ref dDisAll, ref tmpRecord);
+                    CalAllDis(ref dSectDis, ref tmpRecord);
                     AddSectToHtml(Txt, iGrade, tmpRecord);//添加测段计算
                     SigUp = SigDown = SigBlack = SigRed = SigFUp =
                             SigFDown = SigFBlack = SigFRed = 0.0;
@@ -872,8 +872,7 @@ namespace Norrofen
             }
         }
         /// <summary>
-        /// Writes one section summary. Distances here are rounded to one decimal and lack the extra
-        /// ×10 applied in CalAllDis.
+        /// Writes one section summary. Distances here are rounded to one decimal.
         /// </summary>
         public void AddSectToHtml(StreamWriter Txt, int iGrade, RECORDSTRUCT Record)
         {
@@ -909,11 +908,15 @@ namespace Norrofen
             Txt.WriteLine("</tr>");
             dTmp = (Convert.ToDouble(Record.BackDown) - Convert.ToDouble(Record.BackUp))
                     * dSpace / 100000.0;
+            if (dSpace == 1000.0)
+                dTmp *= 10.0;
             // Rounds to one decimal, with halves to even through Convert.ToInt32.
             dTmp = Convert.ToDouble(Convert.ToInt32(dTmp * 10.0 + 0.00000001)) / 10.0;
             Record.BackDis = Convert.ToString(dTmp);
             dTmp = (Convert.ToDouble(Record.ForeDown) - Convert.ToDouble(Record.ForeUp))
                     * dSpace / 100000.0;
+            if (dSpace == 1000.0)
+                dTmp *= 10.0;
             dTmp = Convert.ToDouble(Convert.ToInt32(dTmp * 10.0 + 0.00000001)) / 10.0;
             Record.ForeDis = Convert.ToString(dTmp);
             //第三行
