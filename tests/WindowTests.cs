@@ -8,11 +8,8 @@ namespace Norrofen.Tests
 {
     public class WindowTests
     {
-        static SinLev_1_Dlg_Suy Fill(SingleLevel level, string back, string fore, string backBlack, string foreBlack, string height)
+        static SinLev_1_Dlg_Suy Fill(SinLev_1_Dlg_Suy dlg, string back, string fore, string backBlack, string foreBlack, string height)
         {
-            SinLev_1_Dlg_Suy dlg = new SinLev_1_Dlg_Suy();
-            dlg.m_Level = level;
-            dlg.m_StationName = "1";
             dlg.EditBackName.Text = back;
             dlg.EditForeName.Text = fore;
             dlg.EditBackK.Text = dlg.EditForeK.Text = "0";
@@ -58,17 +55,13 @@ namespace Norrofen.Tests
             SingleLevel level = new SingleLevel();
             level.Init("L1", "2026-12-13", "9:0:0");
             level.Info_Add("RSpace", "1");
-            SinLev_1_Dlg_Suy dlg = Fill(level, "A", "B", "1500", "1000", "100");
-            LevelTests.Call(dlg, "ButtonRecord_Click", null, EventArgs.Empty);
+            SinLev_1_Dlg_Suy dlg = new SinLev_1_Dlg_Suy();
+            dlg.m_Level = level;
+            dlg.m_StationName = "1";
+            LevelTests.Call(Fill(dlg, "A", "B", "1500", "1000", "100"), "ButtonRecord_Click", null, EventArgs.Empty);
             Assert.Equal("2", dlg.m_StationName);
             Assert.Equal("", dlg.EditBackBlack.Text);
-            dlg.EditBackName.Text = "B";
-            dlg.EditForeName.Text = "C";
-            dlg.EditBackDown.Text = dlg.EditForeDown.Text = "1800";
-            dlg.EditBackUp.Text = dlg.EditForeUp.Text = "1400";
-            dlg.EditBackBlack.Text = dlg.EditBackRed.Text = "1200";
-            dlg.EditForeBlack.Text = dlg.EditForeRed.Text = "1400";
-            dlg.checkBoxAttri.Checked = true;
+            Fill(dlg, "B", "C", "1200", "1400", "").checkBoxAttri.Checked = true;
             LevelTests.Call(dlg, "ButtonRecord_Click", null, EventArgs.Empty);
             Assert.Equal("3", dlg.m_StationName);
 
@@ -90,7 +83,10 @@ namespace Norrofen.Tests
         public void StationDialogRecordsNothingWithAnEmptyReading()
         {
             SingleLevel level = new SingleLevel();
-            SinLev_1_Dlg_Suy dlg = Fill(level, "A", "B", "1500", "", "");
+            SinLev_1_Dlg_Suy dlg = new SinLev_1_Dlg_Suy();
+            dlg.m_Level = level;
+            dlg.m_StationName = "1";
+            Fill(dlg, "A", "B", "1500", "", "");
             bool warned = false;
             Timer timer = new Timer();
             timer.Interval = 300;
