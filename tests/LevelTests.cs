@@ -90,19 +90,14 @@ namespace Norrofen.Tests
         }
 
         [Fact]
-        public void HtmlReportCarriesStationDistances()
+        public void HtmlReportCarriesStationDistancesAndSectionSums()
         {
             string html = Write(MakeLine().CreateHtml, ".htm");
             Assert.Contains("三、四等水准观测记录报告", html);
             Assert.Contains("<td rowspan=1 colspan=2>37.4</td>", html);
             Assert.Contains("<td rowspan=1 colspan=2>37.6</td>", html);
             Assert.Contains("<td rowspan=1 colspan=2>-0.2</td>", html);
-        }
-
-        [Fact]
-        public void HtmlSectionSummaryKeepsRunningSumAndScalesDistances()
-        {
-            string html = Write(MakeLine().CreateHtml, ".htm");
+            // The section summary scales its distances like the stations and leaves ∑d alone.
             Assert.Contains("测段计算", html);
             Assert.Contains("<td rowspan=1 colspan=2>74.8</td>", html);
             Assert.Contains("<td rowspan=1 colspan=2>75.1</td>", html);
