@@ -210,6 +210,7 @@ namespace Norrofen
             rec.Width++;
             rec.Height++;
             graphics.DrawRectangle(pen, rec);
+            pen.Dispose();
         }
         #region 关闭前询问
         /// <summary>
@@ -470,35 +471,41 @@ namespace Norrofen
             {
                 stream = File.OpenRead(csPath);
                 BinaryReader reader = new BinaryReader(stream);
-                // Loading overwrites Edition with the value stored in the file, so a later save
-                // writes that stored value rather than the one set in the constructor.
-                Edition = reader.ReadInt32();
-                int count = reader.ReadInt32();
-                for(int i=0;i<count;i++)
+                try
                 {
-                    Obj = new SingleLevel();
-                    // The three ReadString calls are evaluated left to right as C# guarantees,
-                    // matching the name, date, begin-time order used when saving.
-                    Obj.Init(reader.ReadString(),reader.ReadString(),reader.ReadString()); 
-                    Obj.SetETime(reader.ReadString());
-                    infoCount = reader.ReadInt32();
-                    for(j=0;j<infoCount;j++)
+                    // Loading overwrites Edition with the value stored in the file, so a later save
+                    // writes that stored value rather than the one set in the constructor.
+                    Edition = reader.ReadInt32();
+                    int count = reader.ReadInt32();
+                    for(int i=0;i<count;i++)
                     {
-                        Obj.Info_Add(reader.ReadString(),reader.ReadString());
-                    }
+                        Obj = new SingleLevel();
+                        // The three ReadString calls are evaluated left to right as C# guarantees,
+                        // matching the name, date, begin-time order used when saving.
+                        Obj.Init(reader.ReadString(),reader.ReadString(),reader.ReadString()); 
+                        Obj.SetETime(reader.ReadString());
+                        infoCount = reader.ReadInt32();
+                        for(j=0;j<infoCount;j++)
+                        {
+                            Obj.Info_Add(reader.ReadString(),reader.ReadString());
+                        }
                     
-                    infoCount = reader.ReadInt32();
-                    for(j=0;j<infoCount;j++)
-                    {
-                        Obj.Process_Add(reader.ReadString(),reader.ReadString());
+                        infoCount = reader.ReadInt32();
+                        for(j=0;j<infoCount;j++)
+                        {
+                            Obj.Process_Add(reader.ReadString(),reader.ReadString());
+                        }
+                        // Loaded lines are appended rather than replacing the list, which is why
+                        // callers clear the list with DelAllContent before loading.
+                        m_SingleLevelList.Add(Obj);
                     }
-                    // Loaded lines are appended rather than replacing the list, which is why
-                    // callers clear the list with DelAllContent before loading.
-                    m_SingleLevelList.Add(Obj);
-                }
                 
-                reader.Close();
-                stream.Close();
+                }
+                finally
+                {
+                    reader.Close();
+                    stream.Close();
+                }
             }
         }
 

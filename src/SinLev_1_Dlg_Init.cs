@@ -513,12 +513,13 @@ namespace Norrofen
 		public string GetTime()
 		{
 			System.String szTime;
+			System.DateTime now=DateTime.Now;
 			// Hours come from the 24-hour clock, and no part is zero-padded. For example, 9
 			// minutes gives "9".
 			szTime=
-				DateTime.Now.Hour.ToString()+
-				":"+DateTime.Now.Minute.ToString()+
-				":"+DateTime.Now.Second.ToString();
+				now.Hour.ToString()+
+				":"+now.Minute.ToString()+
+				":"+now.Second.ToString();
 			return	szTime;
 		}
 

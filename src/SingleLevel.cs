@@ -190,9 +190,7 @@ namespace Norrofen
             }
             dLast = dData;
             // Ordinary case. The 1e-8 nudge absorbs binary error just below a boundary.
-            // Convert.ToInt16 throws OverflowException once the scaled value passes 32767 in
-            // magnitude, e.g. 400.0 with iPlace 2.
-            dData = Convert.ToInt16((dLast + 0.00000001) * dTmp) / dTmp;
+            dData = Convert.ToInt32((dLast + 0.00000001) * dTmp) / dTmp;
         }
         /// <summary>
         /// Converts the station records into heights; -9999.999 is the marker for an unknown height
@@ -451,10 +449,10 @@ namespace Norrofen
             //累积距差=前面所有距差的累加
 
             //后视 黑+K-红
-            dTmp = (Convert.ToDouble(tmpRecord.BackBlack) + Convert.ToDouble(tmpRecord.BackK) - Convert.ToDouble(tmpRecord.BackRed));
+            dTmp = (Convert.ToDouble(tmpRecord.BackBlack) + Convert.ToDouble(tmpRecord.BackK == "无" ? "0" : tmpRecord.BackK) - Convert.ToDouble(tmpRecord.BackRed));
             tmpRecord.BackBKA = Convert.ToString(dTmp);
             //前视 黑+K-红
-            dTmp = (Convert.ToDouble(tmpRecord.ForeBlack) + Convert.ToDouble(tmpRecord.ForeK) - Convert.ToDouble(tmpRecord.ForeRed));
+            dTmp = (Convert.ToDouble(tmpRecord.ForeBlack) + Convert.ToDouble(tmpRecord.ForeK == "无" ? "0" : tmpRecord.ForeK) - Convert.ToDouble(tmpRecord.ForeRed));
             tmpRecord.ForeBKA = Convert.ToString(dTmp);
             //后视与前视的差
             dTmp = Convert.ToDouble(tmpRecord.BackBKA) - Convert.ToDouble(tmpRecord.ForeBKA);
@@ -546,33 +544,39 @@ namespace Norrofen
             }
             StreamWriter Txt = new StreamWriter(csPath, false, Encoding.GetEncoding("GB2312"));
 
-            Txt.WriteLine("<HTML>");
-            Txt.WriteLine("<HEAD>");
-            Txt.WriteLine("<!--示例公司-->");
-            Txt.WriteLine("<meta charset=\"gb2312\" http-equiv=\"Content-Type\" content=\"text/html;\">");
-            Txt.WriteLine("<TITLE>水准记录报告</TITLE>");
-            Txt.WriteLine("</HEAD>");
-            Txt.WriteLine("<BODY>");
-            Txt.WriteLine("<table cellSpacing=\"0\" cellPadding=\"0\" width=\"650\" align=\"left\" border=\"0\">");
-            Txt.WriteLine("<tr>");
-            Txt.WriteLine("<td>");
-            Txt.WriteLine("<table cellSpacing=\"0\" cellPadding=\"0\" width=\"640\" align=\"center\" border=\"0\">");
-            Add_InfoToHtml(Txt, iGrade);
-            Txt.WriteLine("</table>");
-            Txt.WriteLine("</td>");
-            Txt.WriteLine("</tr>");
-            Txt.WriteLine("<tr>");
-            Txt.WriteLine("<td>");
-            Txt.WriteLine("<table cellSpacing=\"0\" cellPadding=\"0\" width=\"640\" align=\"center\" border=\"1\">");
-            Add_HeadToHtml(Txt, iGrade);
-            Add_StationToHtml(Txt, iGrade);
-            Txt.WriteLine("</table>");
-            Txt.WriteLine("</td>");
-            Txt.WriteLine("</tr>");
-            Txt.WriteLine("</table>");
-            Txt.WriteLine("</BODY>");
-            Txt.WriteLine("</HTML>");
-            Txt.Close();
+            try
+            {
+                Txt.WriteLine("<HTML>");
+                Txt.WriteLine("<HEAD>");
+                Txt.WriteLine("<!--示例公司-->");
+                Txt.WriteLine("<meta charset=\"gb2312\" http-equiv=\"Content-Type\" content=\"text/html;\">");
+                Txt.WriteLine("<TITLE>水准记录报告</TITLE>");
+                Txt.WriteLine("</HEAD>");
+                Txt.WriteLine("<BODY>");
+                Txt.WriteLine("<table cellSpacing=\"0\" cellPadding=\"0\" width=\"650\" align=\"left\" border=\"0\">");
+                Txt.WriteLine("<tr>");
+                Txt.WriteLine("<td>");
+                Txt.WriteLine("<table cellSpacing=\"0\" cellPadding=\"0\" width=\"640\" align=\"center\" border=\"0\">");
+                Add_InfoToHtml(Txt, iGrade);
+                Txt.WriteLine("</table>");
+                Txt.WriteLine("</td>");
+                Txt.WriteLine("</tr>");
+                Txt.WriteLine("<tr>");
+                Txt.WriteLine("<td>");
+                Txt.WriteLine("<table cellSpacing=\"0\" cellPadding=\"0\" width=\"640\" align=\"center\" border=\"1\">");
+                Add_HeadToHtml(Txt, iGrade);
+                Add_StationToHtml(Txt, iGrade);
+                Txt.WriteLine("</table>");
+                Txt.WriteLine("</td>");
+                Txt.WriteLine("</tr>");
+                Txt.WriteLine("</table>");
+                Txt.WriteLine("</BODY>");
+                Txt.WriteLine("</HTML>");
+            }
+            finally
+            {
+                Txt.Close();
+            }
         }
         /// <summary>
         /// Dumps headers and observations as "Head:Content" lines between section markers, in
@@ -765,14 +769,14 @@ namespace Norrofen
                     if (bStart)
                     {
                         CalAllDis(ref dDisAll, ref tmpRecord);
-                        // Sums must be taken after CalAllDis but before ClearAllData. Empty
-                        // readings throw here.
-                        SigUp += Convert.ToDouble(tmpRecord.BackUp);
-                        SigDown += Convert.ToDouble(tmpRecord.BackDown);
+                        // Sums must be taken after CalAllDis but before ClearAllData. Empty stadia
+                        // readings add nothing.
+                        SigUp += Convert.ToDouble(tmpRecord.BackUp == "" ? "0" : tmpRecord.BackUp);
+                        SigDown += Convert.ToDouble(tmpRecord.BackDown == "" ? "0" : tmpRecord.BackDown);
                         SigBlack += Convert.ToDouble(tmpRecord.BackBlack);
                         SigRed += Convert.ToDouble(tmpRecord.BackRed);
-                        SigFUp += Convert.ToDouble(tmpRecord.ForeUp);
-                        SigFDown += Convert.ToDouble(tmpRecord.ForeDown);
+                        SigFUp += Convert.ToDouble(tmpRecord.ForeUp == "" ? "0" : tmpRecord.ForeUp);
+                        SigFDown += Convert.ToDouble(tmpRecord.ForeDown == "" ? "0" : tmpRecord.ForeDown);
                         SigFBlack += Convert.ToDouble(tmpRecord.ForeBlack);
                         SigFRed += Convert.ToDouble(tmpRecord.ForeRed);
                         AddRecordToHtml(Txt, iGrade, tmpRecord);//添加到表格
@@ -842,12 +846,12 @@ namespace Norrofen
             if (bStart)
             {
                 CalAllDis(ref dDisAll, ref tmpRecord);
-                SigUp += Convert.ToDouble(tmpRecord.BackUp);
-                SigDown += Convert.ToDouble(tmpRecord.BackDown);
+                SigUp += Convert.ToDouble(tmpRecord.BackUp == "" ? "0" : tmpRecord.BackUp);
+                SigDown += Convert.ToDouble(tmpRecord.BackDown == "" ? "0" : tmpRecord.BackDown);
                 SigBlack += Convert.ToDouble(tmpRecord.BackBlack);
                 SigRed += Convert.ToDouble(tmpRecord.BackRed);
-                SigFUp += Convert.ToDouble(tmpRecord.ForeUp);
-                SigFDown += Convert.ToDouble(tmpRecord.ForeDown);
+                SigFUp += Convert.ToDouble(tmpRecord.ForeUp == "" ? "0" : tmpRecord.ForeUp);
+                SigFDown += Convert.ToDouble(tmpRecord.ForeDown == "" ? "0" : tmpRecord.ForeDown);
                 SigFBlack += Convert.ToDouble(tmpRecord.ForeBlack);
                 SigFRed += Convert.ToDouble(tmpRecord.ForeRed);
                 AddRecordToHtml(Txt, iGrade, tmpRecord);//添加到表格

@@ -105,6 +105,15 @@ namespace Norrofen.Tests
             // ∑d is -0.3 after station 2 and stays -0.3 after station 3.
             Assert.Equal(2, Regex.Matches(html, "colspan=2>-0.3</td>").Count);
             Assert.DoesNotContain("-0.6", html);
+
+            // A station with its distances but no stadia, and K stored as "无", still reports.
+            SingleLevel bare = new SingleLevel();
+            string[] heads = { "Station", "BackName", "BackK", "BackDis", "BackBlack", "BackRed", "ForeName", "ForeK", "ForeDis", "ForeBlack", "ForeRed", "ForeAttri" };
+            string[] values = { "1", "A", "无", "40", "1500", "1500", "B", "无", "41", "1400", "1400", "0" };
+            for (int i = 0; i < heads.Length; i++)
+                bare.Process_Add(heads[i], values[i]);
+            html = Write(bare.CreateHtml, ".htm");
+            Assert.Equal(2, Regex.Matches(html, "colspan=2>-1</td>").Count);
         }
 
         [Fact]
@@ -122,7 +131,7 @@ namespace Norrofen.Tests
         public void OddInEvnOutRoundsHalvesToEvenAndOthersToNearest()
         {
             SingleLevel level = new SingleLevel();
-            double[,] cases = { { 3.5, 0, 4 }, { 2.5, 0, 2 }, { -3.5, 0, -4 }, { 1.25, 1, 1.2 }, { 1.26, 1, 1.3 }, { 2.44, 1, 2.4 } };
+            double[,] cases = { { 3.5, 0, 4 }, { 2.5, 0, 2 }, { -3.5, 0, -4 }, { 1.25, 1, 1.2 }, { 1.26, 1, 1.3 }, { 2.44, 1, 2.4 }, { 40000.4, 0, 40000 } };
             for (int i = 0; i < cases.GetLength(0); i++)
             {
                 double d = cases[i, 0];
