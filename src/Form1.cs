@@ -59,7 +59,7 @@ namespace Norrofen
             this.TreeView.Location = new System.Drawing.Point(3, 34);
             this.TreeView.SelectedImageIndex = -1;
             this.TreeView.Size = new System.Drawing.Size(189, 188);
-            this.TreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.TreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeView_AfterSelect);
             // button3
             this.button3.Location = new System.Drawing.Point(196, 34);
             this.button3.Size = new System.Drawing.Size(40, 22);
@@ -170,7 +170,7 @@ namespace Norrofen
             this.Text = "水准福星1.0";
             this.Closing+= new System.ComponentModel.CancelEventHandler(this.CloseMessage);
             this.Load +=new System.EventHandler(Form1_Load);
-            this.Paint+=new System.Windows.Forms.PaintEventHandler(this.label1_Paint);
+            this.Paint+=new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
 
         }
         #endregion
@@ -184,7 +184,7 @@ namespace Norrofen
         /// Draws one-pixel frames, grown by one pixel on each side, around the two separator labels
         /// in blue and the path label in black, on the form's own surface.
         /// </summary>
-        private void label1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        private void Form1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
             Pen pen = new Pen(Color.Blue);
@@ -305,7 +305,7 @@ namespace Norrofen
             }
         }
         #endregion
-        private void treeView1_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+        private void TreeView_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
 
         }

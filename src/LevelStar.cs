@@ -99,13 +99,13 @@ namespace Norrofen{
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Text = "设置规范";
-            this.Load += new EventHandler(this.BrowseDlg_Load);
+            this.Load += new EventHandler(this.SetStandardDlg_Load);
 		}
 
 		/// <summary>
         /// 窗口加载
 		/// </summary>
-		private void BrowseDlg_Load(object sender, System.EventArgs e)
+		private void SetStandardDlg_Load(object sender, System.EventArgs e)
 		{
             this.Menu = new MainMenu();             //设备菜单栏,以关闭VS.NET2003自动建立的菜单栏
             // Setting the index in code raises SelectedIndexChanged, which fills the text box as

@@ -184,7 +184,7 @@ namespace Norrofen
 			this.checkBoxOrder.Size = new System.Drawing.Size(150, 20);
 			this.checkBoxOrder.Text = "规定前后尺观测次序";
 			this.checkBoxOrder.Visible = false;
-			this.checkBoxOrder.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+			this.checkBoxOrder.CheckStateChanged += new System.EventHandler(this.checkBoxOrder_CheckStateChanged);
 			// 
 			// comboBoxOrder
 			// 
@@ -472,12 +472,12 @@ namespace Norrofen
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Text = "水准记录";
-			this.Load += new System.EventHandler(this.SinLev_1_Dlg_Load);
+			this.Load += new System.EventHandler(this.SinLev_1_Dlg_Init_Load);
 
 		}
 		#endregion
 
-		private void SinLev_1_Dlg_Load(object sender, System.EventArgs e)
+		private void SinLev_1_Dlg_Init_Load(object sender, System.EventArgs e)
 		{
 			this.Menu = new MainMenu();  
 			// DropDownList allows only listed items, so CmbRead.Text and comboBox1.Text are always
@@ -491,7 +491,7 @@ namespace Norrofen
 		
 		}
 
-		private void checkBox1_CheckStateChanged(object sender, System.EventArgs e)
+		private void checkBoxOrder_CheckStateChanged(object sender, System.EventArgs e)
 		{
 			comboBoxOrder.Visible=checkBoxOrder.Checked;
 		}
