@@ -538,12 +538,12 @@ namespace Norrofen
                 netObj.Info_Add("Order",SinLevDlg.m_LevelOrder);
                 // Grade is stored as the selected index; -1 when nothing is selected, which the
                 // tree shows as ungraded.
-                netObj.Info_Add("Grade",SinLevDlg.comboBox1.SelectedIndex.ToString());
+                netObj.Info_Add("Grade",SinLevDlg.CmbGrade.SelectedIndex.ToString());
                 netObj.Info_Add("Temperate",SinLevDlg.m_LevelTemperate);
                 netObj.Info_Add("Cloud",SinLevDlg.m_LevelCloud);
                 netObj.Info_Add("Imaging",SinLevDlg.m_LevelImaging);
                 netObj.Info_Add("Press",SinLevDlg.m_LevelPress);
-                netObj.Info_Add("Treetz",SinLevDlg.m_LevelTreetz);
+                netObj.Info_Add("Treetz",SinLevDlg.m_LevelSoil);
                 netObj.Info_Add("Weather",SinLevDlg.m_LevelWeather);
                 netObj.Info_Add("Wind",SinLevDlg.m_LevelWind);
                 netObj.Info_Add("Sun",SinLevDlg.m_LevelSun);
@@ -689,23 +689,23 @@ namespace Norrofen
                     else if(temp.Head=="Order")
                         SinLevDlg.comboBoxOrder.Text = temp.Content;
                     else if(temp.Head=="Grade")
-                        SinLevDlg.comboBox1.SelectedIndex = Convert.ToInt16(temp.Content);
+                        SinLevDlg.CmbGrade.SelectedIndex = Convert.ToInt16(temp.Content);
                     else if(temp.Head=="Temperate")
-                        SinLevDlg.textBox1.Text = temp.Content;
+                        SinLevDlg.EditTemperate.Text = temp.Content;
                     else if(temp.Head=="Cloud")
-                        SinLevDlg.textBox4.Text = temp.Content;
+                        SinLevDlg.EditCloud.Text = temp.Content;
                     else if(temp.Head=="Imaging")
-                        SinLevDlg.textBox6.Text = temp.Content;
+                        SinLevDlg.EditImaging.Text = temp.Content;
                     else if(temp.Head=="Press")
-                        SinLevDlg.textBox2.Text = temp.Content;
+                        SinLevDlg.EditPress.Text = temp.Content;
                     else if(temp.Head=="Treetz")
-                        SinLevDlg.textBox3.Text = temp.Content;
+                        SinLevDlg.EditSoil.Text = temp.Content;
                     else if(temp.Head=="Weather")
-                        SinLevDlg.textBox5.Text = temp.Content;
+                        SinLevDlg.EditWeather.Text = temp.Content;
                     else if(temp.Head=="Wind")
-                        SinLevDlg.textBox8.Text = temp.Content;
+                        SinLevDlg.EditWind.Text = temp.Content;
                     else if(temp.Head=="Sun")
-                        SinLevDlg.textBox7.Text = temp.Content;
+                        SinLevDlg.EditSun.Text = temp.Content;
                 }
                 if(SinLevDlg.ShowDialog()==DialogResult.OK)
                 {
@@ -723,12 +723,12 @@ namespace Norrofen
                     obj.Info_Add("Obser",SinLevDlg.m_LevelObser);
                     obj.Info_Add("Recorder",SinLevDlg.m_LevelRecorder);
                     obj.Info_Add("Order",SinLevDlg.m_LevelOrder);
-                    obj.Info_Add("Grade",SinLevDlg.comboBox1.SelectedIndex.ToString());
+                    obj.Info_Add("Grade",SinLevDlg.CmbGrade.SelectedIndex.ToString());
                     obj.Info_Add("Temperate",SinLevDlg.m_LevelTemperate);
                     obj.Info_Add("Cloud",SinLevDlg.m_LevelCloud);
                     obj.Info_Add("Imaging",SinLevDlg.m_LevelImaging);
                     obj.Info_Add("Press",SinLevDlg.m_LevelPress);
-                    obj.Info_Add("Treetz",SinLevDlg.m_LevelTreetz);
+                    obj.Info_Add("Treetz",SinLevDlg.m_LevelSoil);
                     obj.Info_Add("Weather",SinLevDlg.m_LevelWeather);
                     obj.Info_Add("Wind",SinLevDlg.m_LevelWind);
                     obj.Info_Add("Sun",SinLevDlg.m_LevelSun);

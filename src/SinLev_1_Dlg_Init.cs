@@ -35,15 +35,15 @@ namespace Norrofen
 		public System.Windows.Forms.ComboBox CmbRead;
 		public System.Windows.Forms.TextBox EditRecorder;
 		public System.Windows.Forms.TextBox EditObser;
-		public System.Windows.Forms.TextBox textBox1;
-		public System.Windows.Forms.TextBox textBox2;
-		public System.Windows.Forms.TextBox textBox3;
-		public System.Windows.Forms.TextBox textBox4;
-		public System.Windows.Forms.TextBox textBox6;
-		public System.Windows.Forms.TextBox textBox7;
-		public System.Windows.Forms.TextBox textBox8;
-		public System.Windows.Forms.TextBox textBox5;
-		public System.Windows.Forms.ComboBox comboBox1;
+		public System.Windows.Forms.TextBox EditTemperate;
+		public System.Windows.Forms.TextBox EditPress;
+		public System.Windows.Forms.TextBox EditSoil;
+		public System.Windows.Forms.TextBox EditCloud;
+		public System.Windows.Forms.TextBox EditImaging;
+		public System.Windows.Forms.TextBox EditSun;
+		public System.Windows.Forms.TextBox EditWind;
+		public System.Windows.Forms.TextBox EditWeather;
+		public System.Windows.Forms.ComboBox CmbGrade;
 
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.Label label14;
@@ -68,7 +68,7 @@ namespace Norrofen
 		public string m_LevelCloud;
 		public string m_LevelImaging;
 		public string m_LevelPress;
-		public string m_LevelTreetz;
+		public string m_LevelSoil;
 		public string m_LevelWeather;
 		public string m_LevelWind;
 		public string m_LevelSun;
@@ -84,7 +84,7 @@ namespace Norrofen
 			// Items are added in InitializeComponent, so these indexes must be set after it. An
 			// index past the item count throws.
 			CmbRead.SelectedIndex=0;
-			comboBox1.SelectedIndex=0;
+			CmbGrade.SelectedIndex=0;
 			comboBoxOrder.SelectedIndex=0;
 			// The order list starts hidden and only appears through the check box handler.
 			comboBoxOrder.Visible=false;
@@ -128,23 +128,23 @@ namespace Norrofen
 			this.label12 = new System.Windows.Forms.Label();
 			this.ButtonOk = new System.Windows.Forms.Button();
 			this.ButtonCancel = new System.Windows.Forms.Button();
-			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.EditTemperate = new System.Windows.Forms.TextBox();
 			this.label13 = new System.Windows.Forms.Label();
-			this.textBox2 = new System.Windows.Forms.TextBox();
+			this.EditPress = new System.Windows.Forms.TextBox();
 			this.label14 = new System.Windows.Forms.Label();
-			this.textBox3 = new System.Windows.Forms.TextBox();
+			this.EditSoil = new System.Windows.Forms.TextBox();
 			this.label15 = new System.Windows.Forms.Label();
-			this.textBox4 = new System.Windows.Forms.TextBox();
+			this.EditCloud = new System.Windows.Forms.TextBox();
 			this.label16 = new System.Windows.Forms.Label();
 			this.label17 = new System.Windows.Forms.Label();
-			this.textBox6 = new System.Windows.Forms.TextBox();
+			this.EditImaging = new System.Windows.Forms.TextBox();
 			this.label18 = new System.Windows.Forms.Label();
-			this.textBox7 = new System.Windows.Forms.TextBox();
+			this.EditSun = new System.Windows.Forms.TextBox();
 			this.label19 = new System.Windows.Forms.Label();
-			this.textBox8 = new System.Windows.Forms.TextBox();
+			this.EditWind = new System.Windows.Forms.TextBox();
 			this.label20 = new System.Windows.Forms.Label();
-			this.textBox5 = new System.Windows.Forms.TextBox();
-			this.comboBox1 = new System.Windows.Forms.ComboBox();
+			this.EditWeather = new System.Windows.Forms.TextBox();
+			this.CmbGrade = new System.Windows.Forms.ComboBox();
 			this.label21 = new System.Windows.Forms.Label();
 			// 
 			// label1
@@ -311,11 +311,11 @@ namespace Norrofen
 			
 			this.ButtonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
 			// 
-			// textBox1
+			// EditTemperate
 			// 
-			this.textBox1.Location = new System.Drawing.Point(34, 114);
-			this.textBox1.Size = new System.Drawing.Size(42, 21);
-			this.textBox1.Text = "";
+			this.EditTemperate.Location = new System.Drawing.Point(34, 114);
+			this.EditTemperate.Size = new System.Drawing.Size(42, 21);
+			this.EditTemperate.Text = "";
 			// 
 			// label13
 			// 
@@ -323,11 +323,11 @@ namespace Norrofen
 			this.label13.Size = new System.Drawing.Size(40, 14);
 			this.label13.Text = "温度";
 			// 
-			// textBox2
+			// EditPress
 			// 
-			this.textBox2.Location = new System.Drawing.Point(34, 136);
-			this.textBox2.Size = new System.Drawing.Size(42, 21);
-			this.textBox2.Text = "";
+			this.EditPress.Location = new System.Drawing.Point(34, 136);
+			this.EditPress.Size = new System.Drawing.Size(42, 21);
+			this.EditPress.Text = "";
 			// 
 			// label14
 			// 
@@ -335,11 +335,11 @@ namespace Norrofen
 			this.label14.Size = new System.Drawing.Size(40, 14);
 			this.label14.Text = "气压";
 			// 
-			// textBox3
+			// EditSoil
 			// 
-			this.textBox3.Location = new System.Drawing.Point(112, 136);
-			this.textBox3.Size = new System.Drawing.Size(42, 21);
-			this.textBox3.Text = "";
+			this.EditSoil.Location = new System.Drawing.Point(112, 136);
+			this.EditSoil.Size = new System.Drawing.Size(42, 21);
+			this.EditSoil.Text = "";
 			// 
 			// label15
 			// 
@@ -347,11 +347,11 @@ namespace Norrofen
 			this.label15.Size = new System.Drawing.Size(40, 14);
 			this.label15.Text = "土质";
 			// 
-			// textBox4
+			// EditCloud
 			// 
-			this.textBox4.Location = new System.Drawing.Point(112, 114);
-			this.textBox4.Size = new System.Drawing.Size(42, 21);
-			this.textBox4.Text = "";
+			this.EditCloud.Location = new System.Drawing.Point(112, 114);
+			this.EditCloud.Size = new System.Drawing.Size(42, 21);
+			this.EditCloud.Text = "";
 			// 
 			// label16
 			// 
@@ -365,11 +365,11 @@ namespace Norrofen
 			this.label17.Size = new System.Drawing.Size(40, 14);
 			this.label17.Text = "天气";
 			// 
-			// textBox6
+			// EditImaging
 			// 
-			this.textBox6.Location = new System.Drawing.Point(190, 114);
-			this.textBox6.Size = new System.Drawing.Size(42, 21);
-			this.textBox6.Text = "";
+			this.EditImaging.Location = new System.Drawing.Point(190, 114);
+			this.EditImaging.Size = new System.Drawing.Size(42, 21);
+			this.EditImaging.Text = "";
 			// 
 			// label18
 			// 
@@ -377,11 +377,11 @@ namespace Norrofen
 			this.label18.Size = new System.Drawing.Size(40, 14);
 			this.label18.Text = "成像";
 			// 
-			// textBox7
+			// EditSun
 			// 
-			this.textBox7.Location = new System.Drawing.Point(190, 158);
-			this.textBox7.Size = new System.Drawing.Size(42, 21);
-			this.textBox7.Text = "";
+			this.EditSun.Location = new System.Drawing.Point(190, 158);
+			this.EditSun.Size = new System.Drawing.Size(42, 21);
+			this.EditSun.Text = "";
 			// 
 			// label19
 			// 
@@ -389,11 +389,11 @@ namespace Norrofen
 			this.label19.Size = new System.Drawing.Size(58, 14);
 			this.label19.Text = "太阳方向";
 			// 
-			// textBox8
+			// EditWind
 			// 
-			this.textBox8.Location = new System.Drawing.Point(34, 158);
-			this.textBox8.Size = new System.Drawing.Size(42, 21);
-			this.textBox8.Text = "";
+			this.EditWind.Location = new System.Drawing.Point(34, 158);
+			this.EditWind.Size = new System.Drawing.Size(42, 21);
+			this.EditWind.Text = "";
 			// 
 			// label20
 			// 
@@ -401,20 +401,20 @@ namespace Norrofen
 			this.label20.Size = new System.Drawing.Size(40, 14);
 			this.label20.Text = "风速";
 			// 
-			// textBox5
+			// EditWeather
 			// 
-			this.textBox5.Location = new System.Drawing.Point(190, 136);
-			this.textBox5.Size = new System.Drawing.Size(42, 21);
-			this.textBox5.Text = "";
+			this.EditWeather.Location = new System.Drawing.Point(190, 136);
+			this.EditWeather.Size = new System.Drawing.Size(42, 21);
+			this.EditWeather.Text = "";
 			// 
-			// comboBox1
+			// CmbGrade
 			// 
-			this.comboBox1.Items.Add("一等");
-			this.comboBox1.Items.Add("二等");
-			this.comboBox1.Items.Add("三等");
-			this.comboBox1.Items.Add("四等");
-			this.comboBox1.Location = new System.Drawing.Point(176, 3);
-			this.comboBox1.Size = new System.Drawing.Size(56, 20);
+			this.CmbGrade.Items.Add("一等");
+			this.CmbGrade.Items.Add("二等");
+			this.CmbGrade.Items.Add("三等");
+			this.CmbGrade.Items.Add("四等");
+			this.CmbGrade.Location = new System.Drawing.Point(176, 3);
+			this.CmbGrade.Size = new System.Drawing.Size(56, 20);
 			// 
 			// label21
 			// 
@@ -426,23 +426,23 @@ namespace Norrofen
 			// 
 			this.ClientSize = new System.Drawing.Size(238, 274);
 			this.ControlBox = false;
-			this.Controls.Add(this.comboBox1);
+			this.Controls.Add(this.CmbGrade);
 			this.Controls.Add(this.label21);
-			this.Controls.Add(this.textBox7);
+			this.Controls.Add(this.EditSun);
 			this.Controls.Add(this.label19);
-			this.Controls.Add(this.textBox8);
+			this.Controls.Add(this.EditWind);
 			this.Controls.Add(this.label20);
-			this.Controls.Add(this.textBox5);
+			this.Controls.Add(this.EditWeather);
 			this.Controls.Add(this.label17);
-			this.Controls.Add(this.textBox6);
+			this.Controls.Add(this.EditImaging);
 			this.Controls.Add(this.label18);
-			this.Controls.Add(this.textBox3);
+			this.Controls.Add(this.EditSoil);
 			this.Controls.Add(this.label15);
-			this.Controls.Add(this.textBox4);
+			this.Controls.Add(this.EditCloud);
 			this.Controls.Add(this.label16);
-			this.Controls.Add(this.textBox2);
+			this.Controls.Add(this.EditPress);
 			this.Controls.Add(this.label14);
-			this.Controls.Add(this.textBox1);
+			this.Controls.Add(this.EditTemperate);
 			this.Controls.Add(this.ButtonCancel);
 			this.Controls.Add(this.ButtonOk);
 			this.Controls.Add(this.label12);
@@ -480,10 +480,10 @@ namespace Norrofen
 		private void SinLev_1_Dlg_Init_Load(object sender, System.EventArgs e)
 		{
 			this.Menu = new MainMenu();  
-			// DropDownList allows only listed items, so CmbRead.Text and comboBox1.Text are always
+			// DropDownList allows only listed items, so CmbRead.Text and CmbGrade.Text are always
 			// one of the designer-added entries.
 			CmbRead.DropDownStyle = ComboBoxStyle.DropDownList;
-			comboBox1.DropDownStyle= ComboBoxStyle.DropDownList;
+			CmbGrade.DropDownStyle= ComboBoxStyle.DropDownList;
 		}
 
 		private void label1_ParentChanged(object sender, System.EventArgs e)
@@ -557,17 +557,14 @@ namespace Norrofen
 			}
 		
 
-			m_LevelTemperate=this.textBox1.Text;
-			// The text box numbers do not follow screen order. textBox4 is cloud, textBox2 is
-			// pressure, textBox3 is soil, textBox5 is weather, textBox8 is wind and textBox7 is
-			// sun direction.
-			m_LevelCloud=this.textBox4.Text;
-			m_LevelImaging=this.textBox6.Text;
-			m_LevelPress=this.textBox2.Text;
-			m_LevelTreetz=this.textBox3.Text;
-			m_LevelWeather=this.textBox5.Text;
-			m_LevelWind=this.textBox8.Text;
-			m_LevelSun=this.textBox7.Text;
+			m_LevelTemperate=this.EditTemperate.Text;
+			m_LevelCloud=this.EditCloud.Text;
+			m_LevelImaging=this.EditImaging.Text;
+			m_LevelPress=this.EditPress.Text;
+			m_LevelSoil=this.EditSoil.Text;
+			m_LevelWeather=this.EditWeather.Text;
+			m_LevelWind=this.EditWind.Text;
+			m_LevelSun=this.EditSun.Text;
 
             return true;
 		}
