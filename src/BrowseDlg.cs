@@ -86,7 +86,6 @@ namespace Norrofen
 			string	H;
 			for (int i=0; i<m_Level.Height_Count(); i++)
 			{
-				height=new HEIGHTSTRUCT();
 				ListViewItem	temp=new ListViewItem();
 				height=m_Level.Height_GetAt(i);
 			    temp.Text =height.BackName;

@@ -253,12 +253,10 @@ namespace Norrofen
      }
      /// <summary>
      /// ClearAllData blanks every reading, including the distances, to "" but keeps the station
-     /// name, because the station name is assigned back to itself through its own property. A
-     /// record cleared here differs from a new one, which holds "0" in its numeric fields.
+     /// name. A record cleared here differs from a new one, which holds "0" in its numeric fields.
      /// </summary>
      public void ClearAllData()
      {
-         csStationName = StationName;
          csBackName = csForeName = "";
          csBackK = csBackDown = csBackUp = csBackDis = csBackBlack = csBackRed = "";
          csForeK = csForeDown = csForeUp = csForeDis = csForeBlack = csForeRed = csForeAttri = "";

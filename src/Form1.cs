@@ -188,8 +188,7 @@ namespace Norrofen
         {
             Graphics graphics = e.Graphics;
             Pen pen = new Pen(Color.Blue);
-            Rectangle rec = new Rectangle();
-            rec = label1.Bounds;
+            Rectangle rec = label1.Bounds;
             rec.X--;
             rec.Y--;
             rec.Width++;
@@ -254,11 +253,9 @@ namespace Norrofen
                 for(int i=0;i<m_SingleLevelList.Count;i++)
                 {
                     string temp;
-                    SingleLevel obj = new SingleLevel();
-                    obj = (SingleLevel)m_SingleLevelList[i];
+                    SingleLevel obj = (SingleLevel)m_SingleLevelList[i];
                     temp = obj.GetName()+"   "+obj.GetDate()+"   "+obj.GetBTime();
                     TreeView.Nodes.Add(temp);
-                    string aa = obj.Info_Count().ToString();
                     for(int j=0;j<obj.Info_Count();j++)
                     {
                         temp = obj.Info_GetAt(j).Head;

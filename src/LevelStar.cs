@@ -22,12 +22,12 @@ namespace Norrofen{
 		private System.Windows.Forms.Button button3;
 
         //属性
-        public double m_GuiFan1;
         /// <summary>
         /// Each field holds the limit for the list row at the same index: m_GuiFan1 is row 0,
         /// through m_GuiFan7 for row 6. Rows 0–3 are in metres, rows 4–6 in millimetres. The caller
         /// sets them before showing the dialog and reads them after it closes.
         /// </summary>
+        public double m_GuiFan1;
         public double m_GuiFan2;
         public double m_GuiFan3;
         public double m_GuiFan4;
@@ -153,7 +153,6 @@ namespace Norrofen{
         //变更值
         private void button3_Click(object sender, System.EventArgs e)
         {
-            SingleLevel gd = new SingleLevel();                     //标准读数文档窗口
             Functions func = new Functions();                 //功能函数
             // The empty-string test runs first, so IsNumber never sees an empty entry; if either
             // check fails, no field changes.

@@ -497,8 +497,7 @@ namespace Norrofen
 		}
 		public string GetName()
 		{
-			String name = this.EditName.Text;
-			return	name;
+			return	this.EditName.Text;
 		}
 		public string GetDate()
 		{

@@ -468,8 +468,6 @@ namespace Norrofen
             RECORDSTRUCT tmpRecord = new RECORDSTRUCT("");
             bool bStart = false;
             double dDisAll = 0.0;
-            double dSpace;
-            dSpace = GetReadSpace();//用于计算测尺格数量
 
             for (int i = 0; i < Process_Count(); i++)//获取观测数据
             {
@@ -752,14 +750,11 @@ namespace Norrofen
             RECORDSTRUCT tmpRecord = new RECORDSTRUCT("");
             int iCnt = 0;
             bool bFirst = true;
-            double dSpace;
             bool bStart = false;
             double SigUp = 0.0, SigDown = 0.0, SigBlack = 0.0,
                     SigRed = 0.0, SigFUp = 0.0, SigFDown = 0.0,
                     SigFBlack = 0.0, SigFRed = 0.0;
             double dDisAll = 0.0, dSectDis = 0.0;
-
-            dSpace = GetReadSpace();//测尺格数量的获得
 
             for (int i = 0; i < Process_Count(); i++)
             {
